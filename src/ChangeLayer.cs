@@ -15,7 +15,7 @@ public class ChangeLayer : MonoBehaviour
     void Change()
     {
         // Moves this object and its children to "OnlyWithRoad".
-        LANVOZATool.SetLayerWithChild(gameObject, LayerMask.NameToLayer("OnlyWithRoad"));
+        GameObjectEx.SetLayerWithChild(gameObject, LayerMask.NameToLayer("OnlyWithRoad"));
     }
     void OnCollisionEnter2D(Collision2D coll)
     {

@@ -10,4 +10,14 @@ public static class GameObjectEx
 		foreach(Transform tran in childrenTrans)
 			tran.gameObject.layer = layer;
 	}
+
+	/// <summary>
+	/// The local position with y moved by the amount.
+	/// </summary>
+	public static Vector3 GetLocalPositionByChangePY(this Transform tran,float y)
+	{
+		Vector3 position = tran.localPosition;
+		position.y += y;
+		return position;
+	}
 }

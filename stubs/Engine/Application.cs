@@ -1,0 +1,101 @@
+// Stand-in for the Unity engine (UnityEngine): time, scenes, saved settings, resources, the log and
+// web requests. Scenes are not written, so a loaded scene starts empty; PlayerPrefs live in memory;
+// Resources reads the Resources folder beside the program (see Resources.Load). Left out: the
+// members that no caller uses.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Text;
+
+namespace UnityEngine
+{
+	public static class Time
+	{
+		public static float deltaTime { get; internal set; }
+		public static float time { get; internal set; }
+		public static float timeScale = 1;
+		public static float realtimeSinceStartup { get; internal set; }
+	}
+
+	public static class Application
+	{
+		public static string loadedLevelName { get; internal set; } = "";
+		/// <summary>Destroys every object not kept by DontDestroyOnLoad and names the new, empty scene.</summary>
+		public static void LoadLevel(string name)
+		{
+			foreach (GameObject go in Host.Live().Where(g => g.transform.parent == null && !g.keepOnLoad))
+				Object.Destroy(go);
+			loadedLevelName = name;
+		}
+		public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
+	}
+
+	public static class PlayerPrefs
+	{
+		static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
+		public static int GetInt(string key, int defaultValue = 0) { return ints.TryGetValue(key, out int v) ? v : defaultValue; }
+		public static void SetInt(string key, int value) { ints[key] = value; }
+		public static void DeleteAll() { ints.Clear(); }
+	}
+
+	public static class Resources
+	{
+		/// <summary>
+		/// NAME.prefab lists component class names, one a line, and loads as a prefab named NAME with
+		/// them; any other NAME.* loads as a sound clip of that name.
+		/// </summary>
+		public static Object Load(string path)
+		{
+			string folder = Path.Combine(AppContext.BaseDirectory, "Resources");
+			string prefab = Path.Combine(folder, path + ".prefab");
+			if (File.Exists(prefab))
+			{
+				Type[] types = File.ReadAllLines(prefab).Where(l => l.Trim() != "")
+					.Select(l => AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes()).First(t => t.Name == l.Trim())).ToArray();
+				return Host.Prefab(Path.GetFileName(path), types);
+			}
+			if (Directory.Exists(folder) && Directory.GetFiles(folder, path + ".*").Length > 0)
+				return new AudioClip { name = Path.GetFileName(path) };
+			return null;
+		}
+	}
+
+	public static class Debug
+	{
+		public static void Log(object message)
+		{
+			Host.Logs.Add(message + "");
+			Console.WriteLine(message);
+		}
+	}
+
+	/// <summary>A real HTTP GET through HttpClient, which honours the http_proxy setting.</summary>
+	public class WWW
+	{
+		static HttpClient client;
+		readonly System.Threading.Tasks.Task<byte[]> download;
+		public WWW(string url) { download = (client ?? (client = new HttpClient())).GetByteArrayAsync(url); }
+		public bool isDone { get { return download.IsCompleted; } }
+		public byte[] bytes
+		{
+			get
+			{
+				try { return download.Result; }
+				catch (AggregateException) { return new byte[0]; }
+			}
+		}
+		public string text { get { return Encoding.UTF8.GetString(bytes); } }
+		public Texture2D texture { get { var t = new Texture2D(0, 0); LoadImageIntoTexture(t); return t; } }
+		/// <summary>Takes the PNG's width and height from its header; the pixels are not kept.</summary>
+		public void LoadImageIntoTexture(Texture2D tex)
+		{
+			byte[] b = bytes;
+			if (b.Length < 24 || b[1] != 'P' || b[2] != 'N' || b[3] != 'G')
+				return;
+			tex.width = b[16] << 24 | b[17] << 16 | b[18] << 8 | b[19];
+			tex.height = b[20] << 24 | b[21] << 16 | b[22] << 8 | b[23];
+		}
+	}
+}
