@@ -42,8 +42,8 @@ public class SceneData : MonoBehaviour
         Vector3 postion2 = new Vector3(path.pathVerts[path.pathVerts.Count - 1].x, path.pathVerts[path.pathVerts.Count - 1].y, 0);
         Vector3 oldPosition = path.transform.position + postion2;
         road.transform.position = oldPosition;
-        // This writes into the previous segment's path, not into the one just spawned.
-        path.pathVerts[1] = new Vector2(length, 0);
+        // The new road's own path ends length further on.
+        road.GetComponent<Ferr2D_Path>().pathVerts[1] = new Vector2(length, 0);
         road.GetComponent<Ferr2DT_PathTerrain>().TerrainMaterial = roadSkin;
         // Appending keeps the newest segment last, which the next call relies on to find where to
         // attach.
@@ -55,8 +55,19 @@ public class SceneData : MonoBehaviour
     /// </summary>
     public void CreatNormalRoad(BgCtrl bgctrl)
     {
-        int index = Random.Range(0, normalRoads.Length);
-        GameObject road = (GameObject)PoolManager.Pools["RoadPool"].Spawn(normalRoads[index].transform).gameObject;
+        CreatRoad(bgctrl, normalRoads);
+    }
+    /// <summary>
+    /// Lays a random one of specialRoads after the last segment, as CreatNormalRoad does.
+    /// </summary>
+    public void CreatSpecialRoad(BgCtrl bgctrl)
+    {
+        CreatRoad(bgctrl, specialRoads);
+    }
+    void CreatRoad(BgCtrl bgctrl, GameObject[] roads)
+    {
+        int index = Random.Range(0, roads.Length);
+        GameObject road = (GameObject)PoolManager.Pools["RoadPool"].Spawn(roads[index].transform).gameObject;
         road.transform.parent = bgctrl.road[bgctrl.road.Count - 1].transform.parent;
         Ferr2D_Path path = bgctrl.road[bgctrl.road.Count - 1].GetComponent<Ferr2D_Path>();
         Vector3 postion2 = new Vector3(path.pathVerts[path.pathVerts.Count-1].x, path.pathVerts[path.pathVerts.Count - 1].y, 0);
@@ -64,10 +75,6 @@ public class SceneData : MonoBehaviour
         road.transform.position = oldPosition;
         road.GetComponent<Ferr2DT_PathTerrain>().TerrainMaterial = roadSkin;
         bgctrl.road.Add(road);
-    }
-    public void CreatSpecialRoad(BgCtrl bgctrl)
-    {
-       
     }
     /// <summary>
     /// Adds one more tile to each layer, 20 units to the right of that layer's current last tile.

@@ -78,6 +78,9 @@ namespace UnityEngine
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		internal Component AddComponent(Type type)
 		{
+			foreach (RequireComponent needed in type.GetCustomAttributes(typeof(RequireComponent), true))
+				foreach (Type t in needed.types.Where(t => !components.Any(t.IsInstanceOfType)))
+					AddComponent(t);
 			var c = (Component)Activator.CreateInstance(type, true);
 			c.gameObject = this;
 			components.Add(c);
@@ -159,6 +162,14 @@ namespace UnityEngine
 
 	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class ExecuteInEditMode : Attribute { }
+
+	/// <summary>AddComponent adds the required components first, where the object has none.</summary>
+	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+	public sealed class RequireComponent : Attribute
+	{
+		internal readonly Type[] types;
+		public RequireComponent(params Type[] types) { this.types = types; }
+	}
 
 	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class AddComponentMenu : Attribute

@@ -23,18 +23,11 @@ public class tk2dSpriteCollectionData
 }
 
 /// <summary>An object that gets a sprite gets a MeshRenderer and a MeshFilter too.</summary>
+[RequireComponent(typeof(MeshRenderer), typeof(MeshFilter))]
 public class tk2dBaseSprite : MonoBehaviour
 {
 	public Color color { get; set; } = Color.white;
 	public tk2dSpriteCollectionData Collection;
-
-	void Awake()
-	{
-		if (GetComponent<MeshRenderer>() == null)
-			gameObject.AddComponent<MeshRenderer>();
-		if (GetComponent<MeshFilter>() == null)
-			gameObject.AddComponent<MeshFilter>();
-	}
 }
 
 public class tk2dSprite : tk2dBaseSprite
