@@ -119,8 +119,11 @@ namespace Holoville.HOTween
 		static void Set(object target, MemberInfo member, object from, object to, float p)
 		{
 			object value = Add(from, Add(to, from, -1), p);
-			if (member is PropertyInfo pi)
-				pi.SetValue(target, pi.PropertyType == typeof(Quaternion) ? Quaternion.Euler((Vector3)value) : value);
+			var property = member as PropertyInfo;
+			if ((property != null ? property.PropertyType : ((FieldInfo)member).FieldType) == typeof(Quaternion))
+				value = Quaternion.Euler((Vector3)value);
+			if (property != null)
+				property.SetValue(target, value);
 			else
 				((FieldInfo)member).SetValue(target, value);
 		}
