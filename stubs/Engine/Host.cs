@@ -279,8 +279,7 @@ namespace UnityEngine
 		}
 		static GameObject CopyTree(GameObject source, Dictionary<Object, Object> copies)
 		{
-			var copy = new GameObject(source.name) { layer = source.layer, tag = source.tag };
-			copy.SetActive(false);
+			var copy = new GameObject(source.name) { layer = source.layer, tag = source.tag, active = false };
 			copies[source] = copy;
 			copies[source.transform] = copy.transform;
 			copy.transform.localPosition = source.transform.localPosition;
@@ -295,8 +294,7 @@ namespace UnityEngine
 			}
 			foreach (Transform child in source.transform.children)
 				CopyTree(child.gameObject, copies).transform.SetParentRaw(copy.transform);
-			if (source.activeSelf)
-				copy.SetActiveQuietly();
+			copy.active = source.activeSelf;
 			return copy;
 		}
 		static object Map(object value, Dictionary<Object, Object> copies)

@@ -41,8 +41,7 @@ namespace UnityEngine
 	{
 		internal readonly List<Component> components = new List<Component>();
 		internal readonly bool asset;
-		internal bool keepOnLoad;
-		bool active = true;
+		internal bool keepOnLoad, active = true;
 		public int layer;
 		public string tag = "Untagged";
 		public Transform transform { get; }
@@ -72,8 +71,6 @@ namespace UnityEngine
 			if (!was && activeInHierarchy && !asset)
 				Host.Enable(this);
 		}
-
-		internal void SetActiveQuietly() { active = true; }
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		internal Component AddComponent(Type type)
@@ -128,6 +125,7 @@ namespace UnityEngine
 		// Unity 4's shortcuts to a sibling component.
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Rigidbody2D rigidbody2D { get { return GetComponent<Rigidbody2D>(); } }
+		public Camera camera { get { return GetComponent<Camera>(); } }
 	}
 
 	public class Behaviour : Component
