@@ -63,7 +63,7 @@ for (int frame = 1; frame <= 100; frame++)
 		ChangeScene.StartChange("Game", 5);
 	}
 	if (frame == 64)
-		Console.WriteLine("scene change fading out: alpha " + GameObject.Find("changer").GetComponent<ChangeScene>().nowalpha.ToString("F2"));
+		Console.WriteLine("scene change fading out: alpha " + GameObject.Find("changer").GetComponent<ChangeScene>().nowalpha.ToString("F2") + ", drawing " + Host.Textures[0].image.name + " full-screen");
 }
 Console.WriteLine("scene change: now in " + Application.loadedLevelName + ", came from " + ChangeScene.lastSceneName + ", fade removed " + (GameObject.Find("changer") == null));
 

@@ -60,6 +60,7 @@ public class PoolTests : SceneTest
 		{
 			s.gameObject.AddComponent<SpawnPool>();
 			s.prefab = Prefab<AudioSource>("sound");
+			s.prefab.clip = new AudioClip();
 			s.spawnInterval = 1;
 		});
 		Host.Frame(0.02f);
@@ -67,7 +68,7 @@ public class PoolTests : SceneTest
 		Run(1.1f);
 		AudioSource[] sounds = spawner.GetComponentsInChildren<AudioSource>();
 		Assert.Equal(2, sounds.Length);
-		Assert.All(sounds, s => Assert.InRange(s.pitch, 0.7f, 1.4f));
+		Assert.All(sounds, s => Assert.True(s.isPlaying && s.pitch >= 0.7f && s.pitch <= 1.4f));
 		Assert.NotEqual(sounds[0].pitch, sounds[1].pitch);
 	}
 

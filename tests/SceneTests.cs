@@ -15,7 +15,11 @@ public class SceneTests : SceneTest
 		ChangeScene.StartChange("Shop", 5);
 		Assert.Equal(1, Count("changer"));
 		Run(0.1f);
-		Assert.InRange(Host.Textures.Single().color.a, 0.2f, 0.8f);
+		var fade = Host.Textures.Single();
+		Assert.InRange(fade.color.a, 0.2f, 0.8f);
+		// The image comes from src/Resources through the changer prefab.
+		Assert.Equal(("fade", 4, 4), (fade.image.name, fade.image.width, fade.image.height));
+		Assert.Equal(new Rect(0, 0, Screen.width, Screen.height), fade.rect);
 		Run(0.2f);
 		Assert.Equal("Game", Application.loadedLevelName);
 		Assert.Equal("Menu", ChangeScene.lastSceneName);

@@ -43,8 +43,10 @@ namespace UnityEngine
 	public static class Resources
 	{
 		/// <summary>
-		/// NAME.prefab lists component class names, one a line, and loads as a prefab named NAME with
-		/// them; any other NAME.* loads as a sound clip of that name.
+		/// NAME.prefab loads as a prefab named NAME. It is plain text, one entry a line: a component
+		/// class name (`ChangeScene`) adds that component; `Class.field = OTHER` sets the field of
+		/// the prefab's component Class to Resources.Load(OTHER). NAME.png loads as a Texture2D of
+		/// the image's size; any other NAME.* loads as a sound clip of that name.
 		/// </summary>
 		public static Object Load(string path)
 		{
@@ -52,13 +54,34 @@ namespace UnityEngine
 			string prefab = Path.Combine(folder, path + ".prefab");
 			if (File.Exists(prefab))
 			{
-				Type[] types = File.ReadAllLines(prefab).Where(l => l.Trim() != "")
-					.Select(l => AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes()).First(t => t.Name == l.Trim())).ToArray();
-				return Host.Prefab(Path.GetFileName(path), types);
+				GameObject go = Host.Prefab(Path.GetFileName(path));
+				foreach (string line in File.ReadAllLines(prefab).Select(l => l.Trim()).Where(l => l != ""))
+				{
+					string[] set = line.Split('=');
+					if (set.Length == 1)
+					{
+						go.AddComponent(Named(line));
+						continue;
+					}
+					string[] target = set[0].Trim().Split('.');
+					Component c = go.components.First(Named(target[0]).IsInstanceOfType);
+					c.GetType().GetField(target[1]).SetValue(c, Load(set[1].Trim()));
+				}
+				return go;
 			}
-			if (Directory.Exists(folder) && Directory.GetFiles(folder, path + ".*").Length > 0)
+			string[] files = Directory.Exists(folder) ? Directory.GetFiles(folder, path + ".*") : new string[0];
+			if (files.Length == 0)
+				return null;
+			if (Path.GetExtension(files[0]) != ".png")
 				return new AudioClip { name = Path.GetFileName(path) };
-			return null;
+			var image = new Texture2D(0, 0) { name = Path.GetFileName(path) };
+			image.LoadPng(File.ReadAllBytes(files[0]));
+			return image;
+		}
+
+		static Type Named(string name)
+		{
+			return AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes()).First(t => t.Name == name);
 		}
 	}
 
@@ -88,14 +111,6 @@ namespace UnityEngine
 		}
 		public string text { get { return Encoding.UTF8.GetString(bytes); } }
 		public Texture2D texture { get { var t = new Texture2D(0, 0); LoadImageIntoTexture(t); return t; } }
-		/// <summary>Takes the PNG's width and height from its header; the pixels are not kept.</summary>
-		public void LoadImageIntoTexture(Texture2D tex)
-		{
-			byte[] b = bytes;
-			if (b.Length < 24 || b[1] != 'P' || b[2] != 'N' || b[3] != 'G')
-				return;
-			tex.width = b[16] << 24 | b[17] << 16 | b[18] << 8 | b[19];
-			tex.height = b[20] << 24 | b[21] << 16 | b[22] << 8 | b[23];
-		}
+		public void LoadImageIntoTexture(Texture2D tex) { tex.LoadPng(bytes); }
 	}
 }

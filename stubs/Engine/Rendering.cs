@@ -50,6 +50,14 @@ namespace UnityEngine
 	{
 		public Texture2D(int width, int height) { this.width = width; this.height = height; }
 		public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
+		/// <summary>Takes a PNG's width and height from its header; the pixels are not kept.</summary>
+		internal void LoadPng(byte[] b)
+		{
+			if (b.Length < 24 || b[1] != 'P' || b[2] != 'N' || b[3] != 'G')
+				return;
+			width = b[16] << 24 | b[17] << 16 | b[18] << 8 | b[19];
+			height = b[20] << 24 | b[21] << 16 | b[22] << 8 | b[23];
+		}
 	}
 
 	public class TextAsset : Object
@@ -113,6 +121,13 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1, pitch = 1, pan;
+		public bool playOnAwake = true;
+		/// <summary>As in Unity, a source with playOnAwake plays its clip whenever it is enabled.</summary>
+		void OnEnable()
+		{
+			if (playOnAwake && clip != null)
+				Play();
+		}
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = true; }
 		public void PlayDelayed(float delay) { isPlaying = true; }
