@@ -1,7 +1,13 @@
 // Stand-in for the Unity engine (UnityEngine): time, scenes, saved settings, resources, the log and
 // web requests. Scenes are not written, so a loaded scene starts empty; PlayerPrefs live in memory;
-// Resources reads the Resources folder beside the program (see Resources.Load). Left out: the
-// members that no caller uses.
+// Resources reads the Resources folder beside the program. Left out: the members that no caller uses.
+//
+// Resources.Load(NAME) reads, in that folder:
+// - NAME.prefab: a prefab named NAME, plain text, one entry a line:
+//     ChangeScene                 a component class name adds that component;
+//     ChangeScene.image = fade    sets that field of the prefab's ChangeScene to Resources.Load("fade").
+// - NAME.png: a Texture2D of the image's size (the pixels are not kept).
+// - any other NAME.*: a sound clip named NAME.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -42,12 +48,7 @@ namespace UnityEngine
 
 	public static class Resources
 	{
-		/// <summary>
-		/// NAME.prefab loads as a prefab named NAME. It is plain text, one entry a line: a component
-		/// class name (`ChangeScene`) adds that component; `Class.field = OTHER` sets the field of
-		/// the prefab's component Class to Resources.Load(OTHER). NAME.png loads as a Texture2D of
-		/// the image's size; any other NAME.* loads as a sound clip of that name.
-		/// </summary>
+		/// <summary>Loads NAME.prefab, NAME.png or another NAME.* as the top of this file says.</summary>
 		public static Object Load(string path)
 		{
 			string folder = Path.Combine(AppContext.BaseDirectory, "Resources");
