@@ -18,6 +18,7 @@ public class DailyBouns : MonoBehaviour {
 	public Sprite finalMoney;
 
 	public int t;
+	bool sameDay;
 
 
 	void Start()
@@ -30,8 +31,9 @@ public class DailyBouns : MonoBehaviour {
 		t = PlayerPrefs.GetInt("DailyBouns", -1);
 		int lastday = PlayerPrefs.GetInt("NowDay", 0);
 
-		// Only a gap of exactly one day of the year continues the streak; same-day reopen, longer
-		// gaps and the year wrap (e.g. 1 minus 365) all reset t to 0.
+		// Only a gap of exactly one day of the year continues the streak; a same-day reopen keeps
+		// it and pays nothing more, and longer gaps and the year wrap (e.g. 1 minus 365) reset t to 0.
+		sameDay = DateTime.Now.DayOfYear == lastday;
 		if (DateTime.Now.DayOfYear - lastday == 1) {	
 			PlayerPrefs.SetInt ("NowDay", DateTime.Now.DayOfYear);
 			t++;
@@ -43,6 +45,9 @@ public class DailyBouns : MonoBehaviour {
 			{
 				PlayerPrefs.SetInt ("DailyBouns", -1);	
 			}
+		} else if (sameDay) {
+			// The fifth day is stored as -1.
+			if (t < 0) t = 4;
 		} else {
 			t = 0;
 			PlayerPrefs.SetInt("DailyBouns", t);
@@ -80,7 +85,8 @@ public class DailyBouns : MonoBehaviour {
 			addmoneys[t].sprite = finalMoney;
 		}
 
-		Main.Sington().ChangeCoin(moneys[t]);
+		if (!sameDay)
+			Main.Sington().ChangeCoin(moneys[t]);
 		Main.Sington().Play2DSound ("buy", 1, 1, 0, 0);
 		HOTween.To (addmoneys [t].transform, 1, new TweenParms ().Prop ("localPosition",addmoneys[t].transform.GetLocalPositionByChangePY(0.22f)).Ease(EaseType.EaseOutExpo));
 		HOTween.To (addmoneys [t], 2, new TweenParms ().Prop ("color",new Color(1,1,1,0)).Ease(EaseType.Linear));

@@ -58,8 +58,11 @@ public class UIPositionTween : UITween
     {
         base.SetHide();
         // This stops any running tween on this transform, including tweens from other UITween
-        // components on it, so none can overwrite the snap.
+        // components on it, so none can overwrite the snap. Killed tweens never call TweenOver, so
+        // it is called here for each component that tweens this transform.
         HOTween.Kill(this.transform);
+        foreach (UITween tween in GetComponents<UITween>())
+            if (!(tween is UITKSpriteColorTween)) tween.TweenOver();
 		if(isLocal){
         	transform.localPosition = hidePosition;
 		}else{

@@ -113,6 +113,8 @@ public class houseadnew : MonoBehaviour
 	
 	IEnumerator makeclick()
 	{
+		// The click URL comes with the banner.
+		if (bannerurl == null) yield break;
 		WWW www = new WWW(bannerurl+ "&givelink=1");
 		
 		yield return www;

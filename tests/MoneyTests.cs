@@ -59,6 +59,17 @@ public class MoneyTests : SceneTest
 	}
 
 	[Fact]
+	public void DailyBonusOpenedAgainTheSameDayKeepsTheStreakAndPaysNothing()
+	{
+		DailyBouns bonus = Bonus(2, Today);
+		Host.Frame(0.02f);
+		DailyBouns fifth = Bonus(-1, Today);
+		Run(1.1f);
+		Assert.Equal((2, 4, -1, Today), (bonus.t, fifth.t, PlayerPrefs.GetInt("DailyBouns"), PlayerPrefs.GetInt("NowDay")));
+		Assert.Equal(0, PlayerPrefs.GetInt("Coin"));
+	}
+
+	[Fact]
 	public void DailyBonusShowsTheChestOnTheFifthDayAndRestartsTheCycle()
 	{
 		DailyBouns bonus = Bonus(3, Today - 1);

@@ -103,4 +103,18 @@ public class TweenTests : SceneTest
 		ctrl.SetHide("b");
 		Near(Vector3.zero, b.transform.localScale);
 	}
+
+	[Fact]
+	public void SetHideMidTweenEndsTheTweeningOfEveryTweenOnThatTransform()
+	{
+		var move = Make<UIPositionTween>(t => { t.tweenName = "a"; t.hidePosition = new Vector3(0, -1, 0); });
+		var grow = move.gameObject.AddComponent<UIScaleTween>();
+		grow.tweenName = "a";
+		UITweenCtrl ctrl = UITweenCtrl.SingTon();
+		ctrl.Show("a");
+		Run(0.2f);
+		ctrl.SetHide("a");
+		Assert.False(ctrl.GetIsTweening("a"));
+		Near(new Vector3(0, -1), move.transform.localPosition);
+	}
 }

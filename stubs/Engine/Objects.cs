@@ -86,6 +86,7 @@ namespace UnityEngine
 			return c;
 		}
 		public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
+		public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
 		public T[] GetComponentsInChildren<T>()
 		{
 			var found = new List<T>();
@@ -121,6 +122,7 @@ namespace UnityEngine
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
+		public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
 		public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
 		// Unity 4's shortcuts to a sibling component.
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
