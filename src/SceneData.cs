@@ -34,7 +34,7 @@ public class SceneData : MonoBehaviour
     /// </summary>
     public GameObject CreatFlatRoad(BgCtrl bgctrl,float length)
     {
-        GameObject road = (GameObject)PoolManager.Pools["RoadPool"].Spawn(normalRoads[0].transform).gameObject;
+        GameObject road = PoolManager.Pools["RoadPool"].Spawn(normalRoads[0].transform).gameObject;
         road.transform.parent = bgctrl.road[bgctrl.road.Count - 1].transform.parent;
         Ferr2D_Path path = bgctrl.road[bgctrl.road.Count - 1].GetComponent<Ferr2D_Path>();
         // The last path vertex is local to the old segment, so it is added to that segment's
@@ -67,7 +67,7 @@ public class SceneData : MonoBehaviour
     void CreatRoad(BgCtrl bgctrl, GameObject[] roads)
     {
         int index = Random.Range(0, roads.Length);
-        GameObject road = (GameObject)PoolManager.Pools["RoadPool"].Spawn(roads[index].transform).gameObject;
+        GameObject road = PoolManager.Pools["RoadPool"].Spawn(roads[index].transform).gameObject;
         road.transform.parent = bgctrl.road[bgctrl.road.Count - 1].transform.parent;
         Ferr2D_Path path = bgctrl.road[bgctrl.road.Count - 1].GetComponent<Ferr2D_Path>();
         Vector3 postion2 = new Vector3(path.pathVerts[path.pathVerts.Count-1].x, path.pathVerts[path.pathVerts.Count - 1].y, 0);
