@@ -12,9 +12,9 @@ public class BloodK : MonoBehaviour
     {
         // An angle between 0 and π/2 always throws the drop up and to the right, with an impulse
         // of 1 to 2.
-        float value=Random.Range(0,Mathf.PI/2);
+        float angle=Random.Range(0,Mathf.PI/2);
         float force = Random.Range(1f, 2f);
-        rigidbody2D.AddForce(new Vector2(force * Mathf.Cos(value), force * Mathf.Sin(value)), ForceMode2D.Impulse);
+        rigidbody2D.AddForce(new Vector2(force * Mathf.Cos(angle), force * Mathf.Sin(angle)), ForceMode2D.Impulse);
     }
     void Update()
     {

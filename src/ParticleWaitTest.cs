@@ -17,7 +17,7 @@ public class ParticleWaitTest : MonoBehaviour
 	
 		ParticleSystem prefab = particleSystemPrefab;
 		// Each spawn reuses the prefab's own position and rotation.
-		Vector3 prefabXform = particleSystemPrefab.transform.position;
+		Vector3 prefabPos = particleSystemPrefab.transform.position;
 		Quaternion prefabRot = particleSystemPrefab.transform.rotation;
 
 		while ( true )
@@ -25,20 +25,20 @@ public class ParticleWaitTest : MonoBehaviour
 			yield return new WaitForSeconds( spawnInterval );
 
 			// -- Example 1: Wait 
-			ParticleSystem emitter = particlesPool.Spawn( prefab, prefabXform, prefabRot );
+			ParticleSystem emitter = particlesPool.Spawn( prefab, prefabPos, prefabRot );
 			// IsAlive(true) also checks child systems. The 3-second poll means the next step can
 			// start up to 3 s after the emitter stops.
 			while ( emitter.IsAlive(true) )
 				yield return new WaitForSeconds( 3 );
 
 			// -- Exmaple 2: Set time before despawn
-			ParticleSystem inst = particlesPool.Spawn( prefab, prefabXform, prefabRot );
+			ParticleSystem inst = particlesPool.Spawn( prefab, prefabPos, prefabRot );
 			// Handing the pool a 2-second delay here replaces waiting on the emitter.
 			particlesPool.Despawn( inst.transform, 2 );
 
 			// -- Example 3: Spawn only
 			yield return new WaitForSeconds(2);
-			particlesPool.Spawn( prefab, prefabXform, prefabRot );
+			particlesPool.Spawn( prefab, prefabPos, prefabRot );
 		}
 	}
 }

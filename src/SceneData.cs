@@ -39,8 +39,8 @@ public class SceneData : MonoBehaviour
         Ferr2D_Path path = bgctrl.road[bgctrl.road.Count - 1].GetComponent<Ferr2D_Path>();
         // The last path vertex is local to the old segment, so it is added to that segment's
         // position to get the world point where the new one starts.
-        Vector3 postion2 = new Vector3(path.pathVerts[path.pathVerts.Count - 1].x, path.pathVerts[path.pathVerts.Count - 1].y, 0);
-        Vector3 oldPosition = path.transform.position + postion2;
+        Vector3 lastVertex = new Vector3(path.pathVerts[path.pathVerts.Count - 1].x, path.pathVerts[path.pathVerts.Count - 1].y, 0);
+        Vector3 oldPosition = path.transform.position + lastVertex;
         road.transform.position = oldPosition;
         // The new road's own path ends length further on.
         road.GetComponent<Ferr2D_Path>().pathVerts[1] = new Vector2(length, 0);
@@ -70,8 +70,8 @@ public class SceneData : MonoBehaviour
         GameObject road = PoolManager.Pools["RoadPool"].Spawn(roads[index].transform).gameObject;
         road.transform.parent = bgctrl.road[bgctrl.road.Count - 1].transform.parent;
         Ferr2D_Path path = bgctrl.road[bgctrl.road.Count - 1].GetComponent<Ferr2D_Path>();
-        Vector3 postion2 = new Vector3(path.pathVerts[path.pathVerts.Count-1].x, path.pathVerts[path.pathVerts.Count - 1].y, 0);
-        Vector3 oldPosition = path.transform.position + postion2;
+        Vector3 lastVertex = new Vector3(path.pathVerts[path.pathVerts.Count-1].x, path.pathVerts[path.pathVerts.Count - 1].y, 0);
+        Vector3 oldPosition = path.transform.position + lastVertex;
         road.transform.position = oldPosition;
         road.GetComponent<Ferr2DT_PathTerrain>().TerrainMaterial = roadSkin;
         bgctrl.road.Add(road);
@@ -82,31 +82,31 @@ public class SceneData : MonoBehaviour
     /// </summary>
     public void CreatBgs(BgCtrl bgctrl)
     {
-        GameObject bg1 = (GameObject)Instantiate(bgctrl.bg1s[0].gameObject);
+        GameObject bg = (GameObject)Instantiate(bgctrl.bg1s[0].gameObject);
         // Keeps the template's name so Unity does not append "(Clone)".
-        bg1.name = bgctrl.bg1s[0].gameObject.name;
-        bg1.GetComponent<SpriteRenderer>().sprite = bgSprites[0];
-        bg1.transform.parent = bgctrl.transform;
+        bg.name = bgctrl.bg1s[0].gameObject.name;
+        bg.GetComponent<SpriteRenderer>().sprite = bgSprites[0];
+        bg.transform.parent = bgctrl.transform;
         Vector3 position = bgctrl.bg1s[bgctrl.bg1s.Count - 1].transform.position;
         position.x += 20f;
-        bg1.transform.position = position;
-        bgctrl.bg1s.Add(bg1.GetComponent<SpriteRenderer>());
-        bg1 = (GameObject)Instantiate(bgctrl.bg2s[0].gameObject);
-        bg1.name = bgctrl.bg2s[0].gameObject.name;
-        bg1.GetComponent<SpriteRenderer>().sprite = bgSprites[1];
-        bg1.transform.parent = bgctrl.transform;
+        bg.transform.position = position;
+        bgctrl.bg1s.Add(bg.GetComponent<SpriteRenderer>());
+        bg = (GameObject)Instantiate(bgctrl.bg2s[0].gameObject);
+        bg.name = bgctrl.bg2s[0].gameObject.name;
+        bg.GetComponent<SpriteRenderer>().sprite = bgSprites[1];
+        bg.transform.parent = bgctrl.transform;
         position = bgctrl.bg2s[bgctrl.bg2s.Count - 1].transform.position;
         position.x += 20f;
-        bg1.transform.position = position;
-        bgctrl.bg2s.Add(bg1.GetComponent<SpriteRenderer>());
-        bg1 = (GameObject)Instantiate(bgctrl.bg3s[0].gameObject);
-        bg1.name = bgctrl.bg3s[0].gameObject.name;
-        bg1.GetComponent<SpriteRenderer>().sprite = bgSprites[2];
-        bg1.transform.parent = bgctrl.transform;
+        bg.transform.position = position;
+        bgctrl.bg2s.Add(bg.GetComponent<SpriteRenderer>());
+        bg = (GameObject)Instantiate(bgctrl.bg3s[0].gameObject);
+        bg.name = bgctrl.bg3s[0].gameObject.name;
+        bg.GetComponent<SpriteRenderer>().sprite = bgSprites[2];
+        bg.transform.parent = bgctrl.transform;
         position = bgctrl.bg3s[bgctrl.bg3s.Count - 1].transform.position;
         position.x += 20f;
-        bg1.transform.position = position;
-        bgctrl.bg3s.Add(bg1.GetComponent<SpriteRenderer>());
+        bg.transform.position = position;
+        bgctrl.bg3s.Add(bg.GetComponent<SpriteRenderer>());
     }
    
 }
